@@ -1,0 +1,13 @@
+using System;
+using System.Threading.Tasks;
+using Zalvotia.Ics.TestRoomGalsario.Infos.Dtos;
+using Volo.Abp.Application.Dtos;
+using Volo.Abp.Application.Services;
+
+namespace Zalvotia.Ics.TestRoomGalsario.Infos;
+
+public interface ITestRoomCommissionSectionAppService : ICrudAppService<TestRoomCommissionSectionDto, Guid,
+    TestRoomCommissionSectionGetListInput, CreateTestRoomCommissionSectionDto, UpdateTestRoomCommissionSectionDto>
+{
+    Task<ListResultDto<TestRoomCommissionSectionDto>> GetAllListAsync();
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.TestRoomGalsario.Localization;
+
+public class TestRoomGalsarioResource
+{
+}

@@ -1,0 +1,11 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.TestRoomGalsario;
+
+[DependsOn(
+    typeof(TestRoomGalsarioHttpApiModule),
+    typeof(TestRoomGalsarioApplicationModule)
+)]
+public class TestRoomGalsarioHttpApiHostModule : AbpModule
+{
+}
