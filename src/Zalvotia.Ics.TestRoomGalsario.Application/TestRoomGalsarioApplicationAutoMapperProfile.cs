@@ -10,6 +10,8 @@ public class TestRoomGalsarioApplicationAutoMapperProfile : Profile
 {
     public TestRoomGalsarioApplicationAutoMapperProfile()
     {
+        CreateMap<TestRoomCommission, TestRoomCommissionDto>();
+        CreateMap<TestRoomCommissionCreateOrUpdateDtoBase, TestRoomCommission>();
         CreateMap<TestRoomCommissionTestItem, TestRoomCommissionTestItemDto>();
         CreateMap<TestRoomCommissionTestItemCreateOrUpdateDtoBase, TestRoomCommissionTestItem>();
         CreateMap<TestRoomCommissionContract, TestRoomCommissionContractDto>();

@@ -7,11 +7,8 @@ using Xunit;
 namespace Zalvotia.Ics.TestRoomGalsario;
 
 /// <summary>Jobs 7, 8 and 9: the test-item catalogue, contracts and sections.</summary>
-public class CatalogTests(TestRoomGalsarioHostFactory factory) : IClassFixture<TestRoomGalsarioHostFactory>
+public class CatalogTests(TestRoomGalsarioHostFactory factory) : TestRoomGalsarioHostTests(factory)
 {
-    private const string Api = "/api/ics/test-room-galsario";
-    private readonly HttpClient _client = factory.CreateClient();
-
     [Fact]
     public async Task Test_items_are_kept_and_all_of_a_type_listed()
     {
@@ -45,7 +42,7 @@ public class CatalogTests(TestRoomGalsarioHostFactory factory) : IClassFixture<T
         var created = new List<JsonNode>();
         foreach (var input in inputs)
         {
-            var node = await ReadAsync(await _client.PostAsJsonAsync(url, input));
+            var node = await PostAsync(url, input);
             Assert.Equal(WithoutId(input), WithoutId(node));
             Assert.Equal(node.ToJsonString(), (await GetAsync($"{url}/{node["id"]}")).ToJsonString());
             created.Add(node);
@@ -60,24 +57,13 @@ public class CatalogTests(TestRoomGalsarioHostFactory factory) : IClassFixture<T
         Assert.Equal(2, (int)page["totalCount"]!);
         Assert.Equal(Ids(created[1]), Ids(page));
 
-        await ReadAsync(await _client.PutAsJsonAsync($"{url}/{created[0]["id"]}", changed));
+        await ReadAsync(await Client.PutAsJsonAsync($"{url}/{created[0]["id"]}", changed));
         Assert.Equal(WithoutId(changed), WithoutId(await GetAsync($"{url}/{created[0]["id"]}")));
 
-        (await _client.DeleteAsync($"{url}/{created[1]["id"]}")).EnsureSuccessStatusCode();
-        Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"{url}/{created[1]["id"]}")).StatusCode);
+        (await Client.DeleteAsync($"{url}/{created[1]["id"]}")).EnsureSuccessStatusCode();
+        Assert.Equal(HttpStatusCode.NotFound, (await Client.GetAsync($"{url}/{created[1]["id"]}")).StatusCode);
         Assert.Equal(Ids(created[0]), Ids(await GetAsync(url)));
     }
-
-    private async Task<JsonNode> GetAsync(string url) => await ReadAsync(await _client.GetAsync(url));
-
-    private static async Task<JsonNode> ReadAsync(HttpResponseMessage response)
-    {
-        Assert.True(response.IsSuccessStatusCode, $"{(int)response.StatusCode}: {await response.Content.ReadAsStringAsync()}");
-        return JsonNode.Parse(await response.Content.ReadAsStringAsync())!;
-    }
-
-    private static string Ids(params JsonNode[] nodes) =>
-        string.Join(",", nodes.SelectMany(node => node["items"]?.AsArray().ToArray() ?? [node]).Select(node => node!["id"]));
 
     private static string WithoutId(object value)
     {
