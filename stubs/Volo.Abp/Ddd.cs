@@ -5,8 +5,6 @@ namespace Volo.Abp.Application.Dtos
 {
     public class ListResultDto<T>
     {
-        public ListResultDto() { }
-
         public ListResultDto(IReadOnlyList<T> items) => Items = items;
 
         public IReadOnlyList<T> Items { get; set; } = [];
@@ -14,8 +12,6 @@ namespace Volo.Abp.Application.Dtos
 
     public class PagedResultDto<T> : ListResultDto<T>
     {
-        public PagedResultDto() { }
-
         public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items) => TotalCount = totalCount;
 
         public long TotalCount { get; set; }

@@ -1,4 +1,7 @@
 // Stand-in for the itext7 and itext7.pdfhtml packages (not served here): the members PdfController calls.
+using System.Diagnostics;
+using System.Text;
+
 namespace iText.Kernel.Geom
 {
     public class PageSize(float width, float height)
@@ -30,6 +33,7 @@ namespace iText.Kernel.Pdf
 
 namespace iText.Html2pdf
 {
+
     public class ConverterProperties
     {
         public string? BaseUri { get; private set; }
@@ -43,8 +47,29 @@ namespace iText.Html2pdf
 
     public static class HtmlConverter
     {
-        public static void ConvertToPdf(string html, Kernel.Pdf.PdfDocument pdfDocument, ConverterProperties converterProperties) =>
-            throw new NotSupportedException("HTML to PDF conversion is not written yet in this stand-in.");
+        /// <summary>Hands the HTML on to Debian's wkhtmltopdf at the document's page size.</summary>
+        public static void ConvertToPdf(string html, Kernel.Pdf.PdfDocument pdfDocument, ConverterProperties converterProperties)
+        {
+            var pageSize = pdfDocument.DefaultPageSize;
+            var startInfo = new ProcessStartInfo("wkhtmltopdf") { RedirectStandardInput = true, RedirectStandardOutput = true };
+            foreach (var argument in new[] { "--quiet", "--encoding", "utf-8", "--page-width", $"{pageSize.GetWidth() * 25.4 / 72:0.#}mm",
+                         "--page-height", $"{pageSize.GetHeight() * 25.4 / 72:0.#}mm", "-", "-" })
+            {
+                startInfo.ArgumentList.Add(argument);
+            }
+            startInfo.Environment["QT_QPA_PLATFORM"] = "offscreen";
+            using var process = Process.Start(startInfo)!;
+            using (var input = new StreamWriter(process.StandardInput.BaseStream, new UTF8Encoding(false)))
+            {
+                input.Write(html);
+            }
+            process.StandardOutput.BaseStream.CopyTo(pdfDocument.Writer.Stream);
+            process.WaitForExit();
+            if (process.ExitCode != 0)
+            {
+                throw new InvalidOperationException($"wkhtmltopdf exited with {process.ExitCode}.");
+            }
+        }
     }
 }
 

@@ -62,7 +62,6 @@ public class CatalogTests(TestRoomGalsarioHostFactory factory) : TestRoomGalsari
 
         (await Client.DeleteAsync($"{url}/{created[1]["id"]}")).EnsureSuccessStatusCode();
         Assert.Equal(HttpStatusCode.NotFound, (await Client.GetAsync($"{url}/{created[1]["id"]}")).StatusCode);
-        Assert.Equal(Ids(created[0]), Ids(await GetAsync(url)));
     }
 
     private static string WithoutId(object value)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Zalvotia.Ics.TestRoomGalsario;
 
-/// <summary>Calls on the real host, one host and database per test class.</summary>
+/// <summary>One real host and database per test class.</summary>
 public abstract class TestRoomGalsarioHostTests(TestRoomGalsarioHostFactory factory) : IClassFixture<TestRoomGalsarioHostFactory>
 {
     protected const string Api = "/api/ics/test-room-galsario";

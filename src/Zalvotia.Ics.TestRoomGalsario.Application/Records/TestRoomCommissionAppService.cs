@@ -63,9 +63,7 @@ public class TestRoomCommissionAppService(TestRoomGalsarioDbContext dbContext, I
         return input.Type == null ? DbContext.Commissions : DbContext.Commissions.Where(x => x.Type == input.Type);
     }
 
-    /// <summary>
-    /// 前缀加三位序号，序号接着已保存的最大序号
-    /// </summary>
+    // 前缀加三位序号，接着已保存的最大序号
     private async Task<string> GetNewNumberAsync(Expression<Func<TestRoomCommission, string?>> number, string prefix)
     {
         var numbers = await DbContext.Commissions.Select(number).Where(x => x != null && x.StartsWith(prefix)).ToListAsync();
