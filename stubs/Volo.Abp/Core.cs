@@ -10,8 +10,6 @@ namespace Volo.Abp
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public class RemoteServiceAttribute(bool isEnabled = true) : Attribute
     {
-        public bool IsEnabled { get; } = isEnabled;
-
         public string? Name { get; set; }
     }
 }

@@ -27,8 +27,6 @@ namespace Volo.Abp.TextTemplating
     {
         public string Name { get; } = name;
 
-        public bool IsLayout { get; } = isLayout;
-
         public string? Layout { get; } = layout;
 
         public string? VirtualFilePath { get; private set; }

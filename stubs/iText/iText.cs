@@ -36,13 +36,8 @@ namespace iText.Html2pdf
 
     public class ConverterProperties
     {
-        public string? BaseUri { get; private set; }
-
-        public ConverterProperties SetBaseUri(string baseUri)
-        {
-            BaseUri = baseUri;
-            return this;
-        }
+        /// <summary>The templates load nothing relative to it, so wkhtmltopdf is not given it.</summary>
+        public ConverterProperties SetBaseUri(string baseUri) => this;
     }
 
     public static class HtmlConverter
