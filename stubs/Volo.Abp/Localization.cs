@@ -18,13 +18,7 @@ namespace Volo.Abp.Localization
 
     public class LocalizationResource
     {
-        public List<Type> BaseResourceTypes { get; } = [];
-
-        public LocalizationResource AddBaseTypes(params Type[] types)
-        {
-            BaseResourceTypes.AddRange(types);
-            return this;
-        }
+        public LocalizationResource AddBaseTypes(params Type[] types) => this;
     }
 }
 

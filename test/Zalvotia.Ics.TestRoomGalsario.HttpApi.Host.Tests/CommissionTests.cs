@@ -85,6 +85,7 @@ public class CommissionTests(TestRoomGalsarioHostFactory factory) : TestRoomGals
         Assert.Equal("image/png", response.Content.Headers.ContentType!.MediaType);
         Assert.Equal([1, 2, 3], await response.Content.ReadAsByteArrayAsync());
         Assert.Equal("empty", await Client.GetStringAsync($"{Api}/infos/file/down?path=none.png&name=none.png"));
+        Assert.False((await Client.GetAsync($"{Api}/infos/file/down?path=r1.png")).IsSuccessStatusCode);
     }
 
     private async Task<string> SubmitReportAsync(JsonNode? id) =>

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Configuration;
@@ -12,7 +13,8 @@ public class TestRoomGalsarioFileAppService(IConfiguration configuration) : Appl
 {
     public async Task<byte[]?> GetBytesAsync(string path)
     {
-        var file = Path.Combine(configuration["TestRoomGalsario:FilesFolder"] ?? "Files", path.TrimStart('/', '\\'));
-        return File.Exists(file) ? await File.ReadAllBytesAsync(file) : null;
+        var folder = Path.GetFullPath((configuration["TestRoomGalsario:FilesFolder"] ?? "Files") + "/");
+        var file = Path.GetFullPath(Path.Combine(folder, path.TrimStart('/', '\\')));
+        return file.StartsWith(folder, StringComparison.Ordinal) && File.Exists(file) ? await File.ReadAllBytesAsync(file) : null;
     }
 }

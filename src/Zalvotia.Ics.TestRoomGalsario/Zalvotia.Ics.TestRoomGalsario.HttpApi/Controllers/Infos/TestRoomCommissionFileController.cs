@@ -30,9 +30,9 @@ public class TestRoomCommissionFileController : TestRoomGalsarioController
             };
             return bytes != null ? File(bytes, contentType, name) : Content("empty");
         }
-        catch (Exception e)
+        catch (Exception)
         {
-            return Content(e.ToString());
+            return StatusCode(500);
         }
     }
 }
