@@ -51,12 +51,10 @@ public class PdfController : TestRoomGalsarioController
         viewmodel.AllTestItemList = dtos.Items.Select(s=>s.Name).ToList();
 
 
-        string testItemHtml = await TemplateRenderer.RenderAsync(
+        viewmodel.TestItemHtml = await TemplateRenderer.RenderAsync(
             $"{type}_TestItem",
             viewmodel
         );
-
-        viewmodel.TestItemHtml = testItemHtml;
 
         string html = await TemplateRenderer.RenderAsync(
             $"{type}_{dto.Type}",

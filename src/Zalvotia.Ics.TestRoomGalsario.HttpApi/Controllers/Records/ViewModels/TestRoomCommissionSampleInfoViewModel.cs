@@ -102,7 +102,7 @@ public class TestRoomCommissionSampleInfoViewModel
         return EmptyString;
     }
 
-    public string GetDetectionResult(string testItemCode, string textClassificationCode, int index)
+    public string GetDetectionResult(string testItemCode, string testClassificationCode, int index)
     {
         if (TestItemList != null)
         {
@@ -112,7 +112,7 @@ public class TestRoomCommissionSampleInfoViewModel
             if (x != null && x.TestClassificationList != null)
             {
                 List<TestRoomCommissionTestClassificationViewModel> y = x.TestClassificationList
-                    .Where(s => s.Code == textClassificationCode).ToList();
+                    .Where(s => s.Code == testClassificationCode).ToList();
 
                 if (index < y.Count)
                 {
@@ -124,7 +124,7 @@ public class TestRoomCommissionSampleInfoViewModel
         return EmptyString;
     }
 
-    public string GetStandardRequirements(string testItemCode, string textClassificationCode, int index)
+    public string GetStandardRequirements(string testItemCode, string testClassificationCode, int index)
     {
         if (TestItemList != null)
         {
@@ -134,7 +134,7 @@ public class TestRoomCommissionSampleInfoViewModel
             if (x != null && x.TestClassificationList != null)
             {
                 List<TestRoomCommissionTestClassificationViewModel> y = x.TestClassificationList
-                    .Where(s => s.Code == textClassificationCode).ToList();
+                    .Where(s => s.Code == testClassificationCode).ToList();
 
                 if (index < y.Count)
                 {
@@ -165,7 +165,7 @@ public class TestRoomCommissionSampleInfoViewModel
         return "-";
     }
 
-    public string GetSingleItemJudgment(string testItemCode, string textClassificationCode, int index)
+    public string GetSingleItemJudgment(string testItemCode, string testClassificationCode, int index)
     {
         if (TestItemList != null)
         {
@@ -175,7 +175,7 @@ public class TestRoomCommissionSampleInfoViewModel
             if (x != null && x.TestClassificationList != null)
             {
                 List<TestRoomCommissionTestClassificationViewModel> y = x.TestClassificationList
-                    .Where(s => s.Code == textClassificationCode).ToList();
+                    .Where(s => s.Code == testClassificationCode).ToList();
 
                 if (index < y.Count)
                 {
