@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Zalvotia.Ics.TestRoomGalsario;
 
-/// <summary>Jobs 7, 8 and 9: the test-item catalogue, contracts and sections.</summary>
+/// <summary>The test-item catalogue, contracts and sections.</summary>
 public class CatalogTests(TestRoomGalsarioHostFactory factory) : TestRoomGalsarioHostTests(factory)
 {
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Zalvotia.Ics.TestRoomGalsario;
 
-/// <summary>Jobs 1 to 6 and 10: commissions, their numbers and reports, and file download.</summary>
+/// <summary>Commissions, their numbers and reports, and file download.</summary>
 public class CommissionTests(TestRoomGalsarioHostFactory factory) : TestRoomGalsarioHostTests(factory)
 {
     private const string Url = Api + "/records/commission";

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Zalvotia.Ics.TestRoomGalsario;
 
-/// <summary>Jobs 11 and 12: a steel-bar commission's record and test report as PDF.</summary>
+/// <summary>A steel-bar commission's record and test report as PDF.</summary>
 public class PdfTests(TestRoomGalsarioHostFactory factory) : TestRoomGalsarioHostTests(factory)
 {
     [Fact]
